@@ -164,12 +164,16 @@ namespace ConfiguradorSATW
                 {
                     provedor = (RSACryptoServiceProvider)CertificadoDigital.PrivateKey;
 
-                    // The certificate's container is reopened under the provider type and name
-                    // that a fresh RSACryptoServiceProvider uses.
-                    CspKeyContainerInfo new_cspInfo = new RSACryptoServiceProvider().CspKeyContainerInfo;
-                    CspParameters parametros = new CspParameters(new_cspInfo.ProviderType, new_cspInfo.ProviderName, provedor.CspKeyContainerInfo.KeyContainerName);
+                    // A key kept in a named container is reopened under the provider type and name
+                    // that a fresh RSACryptoServiceProvider uses; a key with no named container
+                    // signs as it is, since reopening it would make a new random key.
+                    if (provedor.CspKeyContainerInfo.KeyContainerName != null)
+                    {
+                        CspKeyContainerInfo new_cspInfo = new RSACryptoServiceProvider().CspKeyContainerInfo;
+                        CspParameters parametros = new CspParameters(new_cspInfo.ProviderType, new_cspInfo.ProviderName, provedor.CspKeyContainerInfo.KeyContainerName);
 
-                    provedor = new RSACryptoServiceProvider(parametros);
+                        provedor = new RSACryptoServiceProvider(parametros);
+                    }
                 }
 
                 // The hash is taken from the certificate's own signature algorithm, so "sha256RSA"

@@ -34,7 +34,15 @@ namespace ConfiguradorSATW
             if (cod.Length < 1)
 				cod = "00000000";
 
-			String[] resplog = sat.ExtrairLogs(cod).Split('|');
+			return DecodificaLog(sat.ExtrairLogs(cod));
+		}
+
+		/// <summary>
+		/// Returns the log text of an ExtrairLogs reply, or null when the reply has no sixth field.
+		/// </summary>
+		public static string DecodificaLog(string resposta)
+		{
+			String[] resplog = resposta.Split('|');
 			
             if (resplog.Length > 5)
             {

@@ -220,13 +220,11 @@ namespace ConfiguradorSATW
                 IntPtr dados;
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    // encoding.GetBytes adds no trailing zero byte, so the native side receives
-                    // the array without a terminator.
-                    dados = ConsultarStatusOperacional( codigoSessao, encoding.GetBytes( codigo ) );
+                    dados = ConsultarStatusOperacional( codigoSessao, encoding.GetBytes( codigo + "\0" ) );
                 }
                 else
                 {
-                    dados = fConsultarStatusOperacional( codigoSessao, encoding.GetBytes( codigo ) );
+                    dados = fConsultarStatusOperacional( codigoSessao, encoding.GetBytes( codigo + "\0" ) );
                 }
 
                 resposta = ConverteUTF8( dados );
@@ -249,11 +247,11 @@ namespace ConfiguradorSATW
                 IntPtr dados;
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    dados = TrocarCodigoDeAtivacao( codigoSessao, encoding.GetBytes( codigo ), opcao, encoding.GetBytes( novo ), encoding.GetBytes( confirma ) );
+                    dados = TrocarCodigoDeAtivacao( codigoSessao, encoding.GetBytes( codigo + "\0" ), opcao, encoding.GetBytes( novo + "\0" ), encoding.GetBytes( confirma + "\0" ) );
                 }
                 else
                 {
-                    dados = fTrocarCodigoDeAtivacao( codigoSessao, encoding.GetBytes( codigo ), opcao, encoding.GetBytes( novo ), encoding.GetBytes( confirma ) );
+                    dados = fTrocarCodigoDeAtivacao( codigoSessao, encoding.GetBytes( codigo + "\0" ), opcao, encoding.GetBytes( novo + "\0" ), encoding.GetBytes( confirma + "\0" ) );
                 }
 
                 resposta = ConverteUTF8( dados );
@@ -276,11 +274,11 @@ namespace ConfiguradorSATW
                 IntPtr dados;
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    dados = AtivarSAT( codigoSessao, tipo, encoding.GetBytes( codigo ), encoding.GetBytes( cnpj ), uf );
+                    dados = AtivarSAT( codigoSessao, tipo, encoding.GetBytes( codigo + "\0" ), encoding.GetBytes( cnpj + "\0" ), uf );
                 }
                 else
                 {
-                    dados = fAtivarSAT( codigoSessao, tipo, encoding.GetBytes( codigo ), encoding.GetBytes( cnpj ), uf );
+                    dados = fAtivarSAT( codigoSessao, tipo, encoding.GetBytes( codigo + "\0" ), encoding.GetBytes( cnpj + "\0" ), uf );
                 }
                 
                 resposta = ConverteUTF8( dados );
@@ -304,11 +302,11 @@ namespace ConfiguradorSATW
 
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    dados = ExtrairLogs( codigoSessao, encoding.GetBytes( codigo ) );
+                    dados = ExtrairLogs( codigoSessao, encoding.GetBytes( codigo + "\0" ) );
                 }
                 else
                 {
-                    dados = fExtrairLogs( codigoSessao, encoding.GetBytes( codigo ) );
+                    dados = fExtrairLogs( codigoSessao, encoding.GetBytes( codigo + "\0" ) );
                 }
 
                 resposta = ConverteUTF8( dados );
@@ -336,11 +334,11 @@ namespace ConfiguradorSATW
 
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    dados = AssociarAssinatura( codigoSessao, encoding.GetBytes( codigo ), encoding.GetBytes( cnpj ), encoding.GetBytes( assinatura ) );
+                    dados = AssociarAssinatura( codigoSessao, encoding.GetBytes( codigo + "\0" ), encoding.GetBytes( cnpj + "\0" ), encoding.GetBytes( assinatura + "\0" ) );
                 }
                 else
                 {
-                    dados = fAssociarAssinatura( codigoSessao, encoding.GetBytes( codigo ), encoding.GetBytes( cnpj ), encoding.GetBytes( assinatura ) );
+                    dados = fAssociarAssinatura( codigoSessao, encoding.GetBytes( codigo + "\0" ), encoding.GetBytes( cnpj + "\0" ), encoding.GetBytes( assinatura + "\0" ) );
                 }
 
                 resposta = ConverteUTF8( dados );
@@ -386,11 +384,11 @@ namespace ConfiguradorSATW
                 IntPtr dados;
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    dados = ConfigurarInterfaceDeRede( codigoSessao, encoding.GetBytes( codigo ), encoding.GetBytes( xml ) );
+                    dados = ConfigurarInterfaceDeRede( codigoSessao, encoding.GetBytes( codigo + "\0" ), encoding.GetBytes( xml + "\0" ) );
                 }
                 else
                 {
-                    dados = fConfigurarInterfaceDeRede( codigoSessao, encoding.GetBytes( codigo ), encoding.GetBytes( xml ) );
+                    dados = fConfigurarInterfaceDeRede( codigoSessao, encoding.GetBytes( codigo + "\0" ), encoding.GetBytes( xml + "\0" ) );
                 }
 
                 resposta = ConverteUTF8( dados );
@@ -412,11 +410,11 @@ namespace ConfiguradorSATW
             IntPtr dados;
             if (EnderecoBiblioteca() == IntPtr.Zero)
             {
-                dados = ConsultarNumeroSessao( numeroSessao, encoding.GetBytes( codigoAtivacao ), numeroConsulta );
+                dados = ConsultarNumeroSessao( numeroSessao, encoding.GetBytes( codigoAtivacao + "\0" ), numeroConsulta );
             }
             else
             {
-                dados = fConsultarNumeroSessao( numeroSessao, encoding.GetBytes( codigoAtivacao ), numeroConsulta );
+                dados = fConsultarNumeroSessao( numeroSessao, encoding.GetBytes( codigoAtivacao + "\0" ), numeroConsulta );
             }
             return ConverteUTF8( dados );
         }
@@ -433,11 +431,11 @@ namespace ConfiguradorSATW
                 IntPtr dados;
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    dados = AtualizarSoftwareSAT(codigoSessao, encoding.GetBytes(codigo));
+                    dados = AtualizarSoftwareSAT(codigoSessao, encoding.GetBytes(codigo + "\0"));
                 }
                 else
                 {
-                    dados = fAtualizarSoftwareSAT(codigoSessao, encoding.GetBytes(codigo));
+                    dados = fAtualizarSoftwareSAT(codigoSessao, encoding.GetBytes(codigo + "\0"));
                 }
 
                 resposta = ConverteUTF8(dados);
@@ -461,11 +459,11 @@ namespace ConfiguradorSATW
                 IntPtr dados;
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    dados = BloquearSAT(codigoSessao, encoding.GetBytes(codigo));
+                    dados = BloquearSAT(codigoSessao, encoding.GetBytes(codigo + "\0"));
                 }
                 else
                 {
-                    dados = fBloquearSAT(codigoSessao, encoding.GetBytes(codigo));
+                    dados = fBloquearSAT(codigoSessao, encoding.GetBytes(codigo + "\0"));
                 }
 
                 resposta = ConverteUTF8(dados);
@@ -489,11 +487,11 @@ namespace ConfiguradorSATW
                 IntPtr dados;
                 if (EnderecoBiblioteca() == IntPtr.Zero)
                 {
-                    dados = DesbloquearSAT(codigoSessao, encoding.GetBytes(codigo));
+                    dados = DesbloquearSAT(codigoSessao, encoding.GetBytes(codigo + "\0"));
                 }
                 else
                 {
-                    dados = fDesbloquearSAT(codigoSessao, encoding.GetBytes(codigo));
+                    dados = fDesbloquearSAT(codigoSessao, encoding.GetBytes(codigo + "\0"));
                 }
 
                 resposta = ConverteUTF8(dados);
