@@ -584,14 +584,14 @@ namespace ConfiguradorSATW
             this.textResposta.Name = "textResposta";
             this.textResposta.ReadOnly = true;
             this.textResposta.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
-            this.textResposta.Size = new System.Drawing.Size(312, 446);
+            this.textResposta.Size = new System.Drawing.Size(412, 446);
             this.textResposta.TabIndex = 14;
             // 
             // ConfiguradorSAT
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(900, 490);
+            this.ClientSize = new System.Drawing.Size(1000, 490);
             this.Controls.Add(this.labelCodigo);
             this.Controls.Add(this.textCodigo);
             this.Controls.Add(this.buttonConsultar);
