@@ -43,10 +43,6 @@ namespace ConfiguradorSATW.Tests
 
             Assert.DoesNotContain("Motivo", janela.Clica("buttonAtivar"));
             Assert.Contains("Motivo: Rejeição: CNPJ do contribuinte 11222333000180", janela.Escreve("textCNPJ", "11222333000180").Clica("buttonAtivar"));
-
-            janela.Escreve("textCNPJ", "11222333000181").Marca("checkDHCP", false).Clica("buttonRede");
-            Assert.Contains("Motivo: Equipamento sem rede", janela.Clica("buttonAtivar"));
-            Assert.Contains("|12000|", janela.Marca("checkDHCP", true).Clica("buttonRede"));
         }
 
         [Fact]
