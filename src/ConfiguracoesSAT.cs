@@ -134,7 +134,7 @@ namespace ConfiguradorSATW
             String retorno = null;
             int ini, fim;
             ini = xml.IndexOf("<" + parametro + ">");
-            if (ini > 0)
+            if (ini >= 0)
             {
                 ini += 1;
                 ini = xml.IndexOf(">", ini);

@@ -108,7 +108,7 @@ namespace ConfiguradorSATW
             return Convert.ToBase64String(bytes);
         }
 
-        private static string VerificaCertificado(string nome, string cnpjProprietario)
+        private static string VerificaCertificado(X509Certificate2 CertificadoDigital, string cnpjProprietario)
         {
             // Null means every check passed. Otherwise each failing check overwrites the message,
             // so only the last one is reported.
@@ -116,8 +116,6 @@ namespace ConfiguradorSATW
 
             try
             {
-                X509Certificate2 CertificadoDigital = ObterCertificadoDigital(nome);
-
                 if (CertificadoDigital.NotBefore > DateTime.Now)
                 {
                     resultado = "Certificado ainda não é válido - " + CertificadoDigital.NotBefore.ToShortDateString();
@@ -143,12 +141,11 @@ namespace ConfiguradorSATW
         }
 
 
-        private static string AssinarDocumento(string nome, string dadosOriginais)
+        private static string AssinarDocumento(X509Certificate2 CertificadoDigital, string dadosOriginais)
         {
             string stringbase64;
             try
             {
-                X509Certificate2 CertificadoDigital = ObterCertificadoDigital(nome);
                 RSACryptoServiceProvider provedor = null;
 
                 // For subjects containing "A3", signing uses the default key container of the
@@ -220,7 +217,7 @@ namespace ConfiguradorSATW
             }
 
             // Verification problems only warn; the signature is still generated.
-            string erro = VerificaCertificado(cert.nome(), textSH.Text);
+            string erro = VerificaCertificado(cert.certificado, textSH.Text);
             if (erro != null)
             {
                 MessageBox.Show(erro + "\nA assinatura gerada pode não ser aceita pela SEFAZ", "Erro com certificado");
@@ -228,7 +225,7 @@ namespace ConfiguradorSATW
 
             // The signed data is the software house CNPJ followed by the taxpayer CNPJ with no
             // separator, 28 ASCII digits. Swapping the order changes the signature.
-            string assinatura_b64 = AssinarDocumento(cert.nome(), textSH.Text + textContribuinte.Text);
+            string assinatura_b64 = AssinarDocumento(cert.certificado, textSH.Text + textContribuinte.Text);
 
             richAssinatura.Text = assinatura_b64;
 

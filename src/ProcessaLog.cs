@@ -172,7 +172,7 @@ namespace ConfiguradorSATW
 
 		/// <summary>
 		/// Returns the lines from the first one naming the session up to, but not including, the
-		/// "Resposta enviada para AC" line, or null if no log was set.
+		/// "Resposta enviada para AC" line, or null if no log was set or no line names the session.
 		/// </summary>
 		public string[] BuscaLogComando(int numeroSessao)
 		{
@@ -187,8 +187,6 @@ namespace ConfiguradorSATW
 				ini = 0;
 				fim = 0;
 
-				// If no line names the session, ini stays 0 and the block is taken from the start
-				// of the log.
 				for (i = 0; i < linhas.Length; i++)
 				{
 					if (linhas[i].Contains(busca))
@@ -198,13 +196,14 @@ namespace ConfiguradorSATW
 					}
 				}
 
-				fim = ini + 1;
-				// If no end marker is found, fim stops at the last line, and that line is left
-				// out.
-				for (i = ini+1; i < linhas.Length; i++)
+				// No line names the session: there is no block, so older entries are not taken.
+				if (i == linhas.Length)
+					return null;
+
+				// If no end marker is found, the block runs to the end of the log.
+				for (fim = ini+1; fim < linhas.Length; fim++)
 				{
-					fim = i;
-					if (linhas[i].Contains("Resposta enviada para AC"))
+					if (linhas[fim].Contains("Resposta enviada para AC"))
 						break;
 				}
 

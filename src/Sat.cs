@@ -86,7 +86,8 @@ namespace ConfiguradorSATW
 
             // Delegates are bound only when one of the DLLs loads. If none loads, every f* field
             // stays null and each public method takes the DllImport path to SAT.dll instead.
-            if (EnderecoBiblioteca() != IntPtr.Zero )
+            EnderecoBiblioteca();
+            if (pDLL != IntPtr.Zero )
             {
                 // GetProcAddress returns zero for a missing export, and
                 // GetDelegateForFunctionPointer throws on a zero pointer. One missing entry point
@@ -134,8 +135,9 @@ namespace ConfiguradorSATW
         /// </summary>
         private IntPtr EnderecoBiblioteca()
         {
-            // Both loads are retried on every call while pDLL is still zero, so a DLL that appears
-            // later is picked up on the next call.
+            // Both loads are retried on every call while pDLL is still zero. A DLL that appears after
+            // the constructor has no bound delegates, so zero is returned for it and the calls keep
+            // to the DllImport path.
             if (pDLL == IntPtr.Zero)
             {
                 pDLL = NativeMethods.LoadLibrary("32bits/sat.dll");
@@ -146,7 +148,7 @@ namespace ConfiguradorSATW
                 pDLL = NativeMethods.LoadLibrary("64bits/sat.dll");
             }
 
-            return pDLL;
+            return (fConsultaSAT != null) ? pDLL : IntPtr.Zero;
         }
 
         /// <summary>

@@ -34,7 +34,7 @@ class Servidor(BaseHTTPRequestHandler):
         serie = parse_qs(url.query).get("NumeroSerie", [""])[0]
         campos = dict(CADASTROS.get(serie, {}), NumeroSerie=serie, Cadastrado="1" if serie in CADASTROS else "0")
         xml = "".join("<%s>%s</%s>" % (nome, escape(valor), nome) for nome, valor in campos.items())
-        self.responde(200, '<?xml version="1.0" encoding="utf-8"?>\n<SAT>' + xml + "</SAT>", "text/xml")
+        self.responde(200, "<SAT>" + xml + "</SAT>", "text/xml")
 
     def do_POST(self):
         if self.path != "/tsat/CadastroSATs/Registra":
