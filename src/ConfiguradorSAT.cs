@@ -164,7 +164,7 @@ namespace ConfiguradorSATW
                          "\r\nMemória total: " + eo.getMTTotal() +
                          "\r\nMemória usada: " + eo.getMTUsada() +
                          "\r\nData e hora atual: " + eo.getDHatual() +
-                         "\r\nVersão do software: " + eo.getVeraoSB() +
+                         "\r\nVersão do software: " + eo.getVersaoSB() +
                          "\r\nVersão do layout: " + eo.getVersaoLayout() +
                          "\r\nÚltimo CF-e: " + eo.getUltimoCfe() +
                          "\r\nLista inicial: " + eo.getListaInicial() +

@@ -119,7 +119,7 @@ namespace ConfiguradorSATW
             return rDHatual;
         }
 
-        public string getVeraoSB()
+        public string getVersaoSB()
         {
             if (tokens.Length > 18) return tokens[18];
             else return "";
