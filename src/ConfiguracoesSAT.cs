@@ -162,9 +162,6 @@ namespace ConfiguradorSATW
             if ((numeroSerie == null) || (numeroSerie.Length != 9))
                 return 0;
 
-            // build the request string
-            StringBuilder requestStrB = new StringBuilder();
-
             // create the server request
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(enderecoWebConfig + "/Arquivos/InfoSat.ashx?NumeroSerie=" + numeroSerie);
             request.AutomaticDecompression = DecompressionMethods.GZip;
@@ -246,7 +243,6 @@ namespace ConfiguradorSATW
                 return 0;
 
             // build the request string
-            StringBuilder requestStrB = new StringBuilder();
             String url = enderecoWebConfig + "/CadastroSATs/Registra";
             NameValueCollection post = new NameValueCollection();
             post.Add("NumeroSerie", numeroSerie);
@@ -270,8 +266,7 @@ namespace ConfiguradorSATW
 
             using (WebClient client = new WebClient())
             {
-                Byte[] resp = client.UploadValues(url, post);
-                String respStr = System.Text.Encoding.UTF8.GetString(resp);
+                client.UploadValues(url, post);
                 retorno = 1;
             }
 

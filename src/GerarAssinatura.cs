@@ -54,7 +54,6 @@ namespace ConfiguradorSATW
         {
             X509Certificate2 CertificadoDigital = null;
             X509Certificate2Collection colecao = null;
-            CertificadoDigital = null;
             // The current user's personal store is searched first. The machine store is tried only
             // when nothing matched there. Among equal names the last match wins, and null is
             // returned when none matches.
